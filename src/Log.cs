@@ -13,6 +13,14 @@ namespace Oaip
 	public class Log
 	{
 		/// <summary>
+		/// log4net wird einmal beim Start konfiguriert, so dass Info bis Fatal auf der Konsole erscheinen
+		/// </summary>
+		static Log()
+		{
+			BasicConfigurator.Configure();
+		}
+
+		/// <summary>
 		/// Einstiegspunkt zum Verfolgen des Methodenflusses, erzeugt derzeit keine Ausgabe
 		/// </summary>
 		/// <param name="parameter">Variablen der akt. Methode</param>

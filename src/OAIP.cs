@@ -7,7 +7,7 @@ using Tao.FreeGlut;
 
 using Oaip.Picture;
 using Oaip.Picture.Picturetypes;
-using Oaip.Config.XMLFile;
+using static Oaip.Config.XMLFile;
 using Oaip.Control.Functions;
  
 
@@ -22,7 +22,7 @@ namespace Oaip
         /// <summary>
         /// CodeBase is a URI, so the scheme prefix is stripped to leave a plain directory path.
         /// </summary>
-        public static readonly string AssemblyPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace(@"file://", "").Replace(@"file:\", "");
+        public static readonly string AssemblyPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace(@"file://", "").Replace(@"file:\", "").Replace(@"file:", "");
 
         /// <summary>
         /// Start path is the splash picture next to the assembly unless a command-line argument

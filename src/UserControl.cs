@@ -3,7 +3,7 @@ using System.Collections;
 using Oaip.Picture;
 using Oaip.Config.Localizer;
 using Oaip.Control.Functions;
-using Oaip.Config.XMLFile;
+using static Oaip.Config.XMLFile;
 using Tao.FreeGlut;
 
 namespace Oaip

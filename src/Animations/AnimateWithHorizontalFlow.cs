@@ -1,5 +1,4 @@
 using System;
-using OAIP;
 
 using Oaip.Picture;
 

@@ -18,7 +18,7 @@ namespace Oaip.Animations
 	/// - Zoomangepasste Animationen
 	/// - Farbangepasste Animationen
 	/// </remarks>
-	public class Animation
+	public partial class Animation
 	{
 		private static Random random=new Random();
 

@@ -1,6 +1,5 @@
 using System;
 using Oaip.Animations.Effects;
-using Oaip.Config.XMLFile;
 using Tao.FreeGlut;
 
 namespace Oaip.Animations {
@@ -91,7 +90,7 @@ namespace Oaip.Animations {
         /// <param name="value"> value used for animation (e.g: between 0 and 10) </param>
         private void AnimateStep(int value) {
             Log.Trace(value);
-            if (animationIsRunning) {
+            if (animationIsRunning && !Picture.CurrentPicture.IsNull()) {
                 foreach (Effect effect in effects) {
                     effect.AnimateStep(value);
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using OAIP;
 
 namespace Oaip.Config
 {

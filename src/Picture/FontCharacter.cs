@@ -52,7 +52,7 @@ namespace Oaip.Picture {
             Log.Trace(str, size, color, background);
             Bitmap bm = null;
             Graphics gr = null;
-            Font font = new Font("SansSerif", size);
+            System.Drawing.Font font = new System.Drawing.Font("SansSerif", size);
             // A 1x1 bitmap is made only to get a Graphics for measuring; the real bitmap is
             // created once the size is known.
             bm = new Bitmap(1, 1, PixelFormat.Format32bppArgb);

@@ -171,7 +171,7 @@ namespace Oaip.Picture
 		/// </summary>
 		/// <param name="directoryInfo">Verzeichnis</param>
 		/// <returns>Liste mit Dateiinformationen</returns>
-		private static IList GetImages(DirectoryInfo directoryInfo)
+		public static IList GetImages(DirectoryInfo directoryInfo)
 		{
 			Log.Trace(directoryInfo);
 			IList images=new ArrayList();
@@ -226,11 +226,11 @@ namespace Oaip.Picture
 		public static void Display()
 		{
 			Log.Trace();
-			// A Redraw pass compiles the list without drawing it, so the menu shows from the next
-			// frame on.
+			// A Redraw pass compiles the list and draws it at once, so a changed menu shows in the
+			// same frame.
 			if (Redraw)
 			{
-				Gl.glNewList(OpenGlList,Gl.GL_COMPILE);
+				Gl.glNewList(OpenGlList,Gl.GL_COMPILE_AND_EXECUTE);
 				DisplayOnscreenMenu();
 				Gl.glEndList();
 

@@ -1,12 +1,11 @@
 using System;
-using Oaip.Config.XMLFile;
 
 namespace Oaip.Config.Localizer
 {
 	/// <summary>
 	/// Contains strings for OnScreenMenu and ContextMenu
 	/// </summary>
-	public class Localizer : Config.XMLFile.XMLFile
+	public class Localizer : XMLFile
 	{
 		/// <summary>
 		/// Change Filter for magnifying/reducing the picture.

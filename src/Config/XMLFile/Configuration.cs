@@ -1,4 +1,4 @@
-namespace Oaip.Config.XMLFile {
+namespace Oaip.Config {
     /// <summary> The program's configuration with its default values. </summary>
     public class Configuration : XMLFile {
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using Tao.FreeGlut;
 using Oaip.Picture;
-using Oaip.Config.XMLFile;
+using static Oaip.Config.XMLFile;
 
 namespace Oaip.Control.Functions.Keyboard
 {

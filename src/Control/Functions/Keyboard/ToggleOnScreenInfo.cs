@@ -1,6 +1,6 @@
 using System;
 using Oaip.Picture;
-using Oaip.Config.XMLFile;
+using static Oaip.Config.XMLFile;
 
 namespace Oaip.Control.Functions.Keyboard {
     /// <summary> toggles the on screen information that usually are displayed under the image </summary>
