@@ -9,7 +9,7 @@ namespace Oaip.Config
 	public class Settings : Hashtable
 	{
 
-		public new Setting this[string name]
+		public Setting this[string name]
 		{
 			get { return base[name] as Setting; }
 			set { base[name] = value; }
