@@ -138,16 +138,20 @@ namespace Oaip
         {
 			Log.Trace();
             // An exception escaping the main loop is logged and the loop is started again, so the
-            // viewer keeps running.
-            try
+            // viewer keeps running. The texts go in as arguments, so braces in them are printed as
+            // they are.
+            while (true)
             {
-                Glut.glutMainLoop();
-            }
-            catch (Exception ex)
-            {
-                Log.Error(ex.Message);
-                Log.Error(ex.StackTrace);
-                Run();
+                try
+                {
+                    Glut.glutMainLoop();
+                    return;
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("{0}", ex.Message);
+                    Log.Error("{0}", ex.StackTrace);
+                }
             }
         }
 

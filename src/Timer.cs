@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Runtime.ExceptionServices;
 using Tao.FreeGlut;
 
 namespace Oaip {
@@ -29,6 +30,7 @@ namespace Oaip {
         ///                      in my Timer-Class </param>
         public static void TimerCalled(int value) {
             Log.Trace(value);
+            ExceptionDispatchInfo error = null;
             // timerID counts the milliseconds since the chain started, in steps of 10, and actions
             // waiting for that slot run now.
             if (timerTable.ContainsKey(timerID)) {
@@ -39,7 +41,13 @@ namespace Oaip {
                 foreach (Action timer in new ArrayList(list)) {
                     list.Remove(timer);
                     registerActions--;
-                    timer.action(timer.value);
+                    try {
+                        timer.action(timer.value);
+                    } catch (Exception e) {
+                        // The slot's other actions and the chain go on; the error is thrown on
+                        // afterwards, so the main loop still logs it.
+                        error = ExceptionDispatchInfo.Capture(e);
+                    }
                 }
             }
             timerID += timerResolution;
@@ -50,6 +58,9 @@ namespace Oaip {
                 // next Register call.
                 timerID = 0;
                 timerRegistered = false;
+            }
+            if (error != null) {
+                error.Throw();
             }
         }
 
@@ -68,12 +79,12 @@ namespace Oaip {
                 module = timerID + time + timerResolution;
                 module -= module % timerResolution;
             } else {
-                // The first GLUT callback fires after time ms but is keyed to slot 10, so the
-                // first actions are timed from that call.
+                // The first GLUT callback fires after 10 ms and is keyed to slot 10, like every
+                // later one, so the action in slot 10 + time runs after about time ms.
                 timerID = timerResolution;
                 module = timerID + time;
                 module -= module % timerResolution;
-                Glut.glutTimerFunc(time, new Glut.TimerCallback(TimerCalled), timerID);
+                Glut.glutTimerFunc(timerResolution, new Glut.TimerCallback(TimerCalled), timerID);
                 timerRegistered = true;
             }
             IList list = null;

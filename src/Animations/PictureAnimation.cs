@@ -8,6 +8,8 @@ namespace Oaip.Animations {
         private int animationSteps = 10;
         private int animationTime = 300;
         public bool animationIsRunning;
+        /// <summary> A step waits in the Timer, also after a stop, until it has run. </summary>
+        private bool stepPending;
 
         public AnimationReadyCallback callback;
 
@@ -60,8 +62,11 @@ namespace Oaip.Animations {
                 AnimationRunning = true;
                 animationIsRunning = true;
                 // Steps count from 1 up to animationSteps, and the last step should land on the
-                // target value.
-                AnimateStep(1);
+                // target value. A step still waiting from before a stop carries the animation on,
+                // so no second chain of steps starts.
+                if (!stepPending) {
+                    AnimateStep(1);
+                }
             }
         }
 
@@ -90,6 +95,7 @@ namespace Oaip.Animations {
         /// <param name="value"> value used for animation (e.g: between 0 and 10) </param>
         private void AnimateStep(int value) {
             Log.Trace(value);
+            stepPending = false;
             if (animationIsRunning && !Picture.CurrentPicture.IsNull()) {
                 foreach (Effect effect in effects) {
                     effect.AnimateStep(value);
@@ -103,6 +109,7 @@ namespace Oaip.Animations {
                 // The delay is the total time divided by the gaps between steps. For example, 300
                 // ms over 10 steps is 33 ms; with only one step the loop ends before this division
                 // is reached.
+                stepPending = true;
                 Timer.Register(animationTime / (animationSteps - 1), new Glut.TimerCallback(AnimateStep), value + 1);
             } else {
                 AnimationRunning = false;

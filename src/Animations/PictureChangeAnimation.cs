@@ -9,7 +9,7 @@ namespace Oaip.Animations {
 
         /// <summary>
         /// This flag is static, so only one picture change can run across all instances; a call to
-        /// Animate while another change is running is dropped without notice.
+        /// Animate while another change or picture animation is running is dropped without notice.
         /// </summary>
         private static bool AnimationRunning;
         private PictureAnimation beforeChange, afterChange;
@@ -54,7 +54,7 @@ namespace Oaip.Animations {
         /// <param name="noreset"> if the image cache shouldn't be changed </param>
         public void Animate(Animation.ManipulatePicture action, bool noreset) {
             Log.Trace(action, noreset);
-            if (!AnimationRunning) {
+            if (!AnimationRunning && !PictureAnimation.AnimationRunning) {
                 AnimationRunning = true;
                 this.action = action;
                 this.noreset = noreset;
@@ -68,12 +68,16 @@ namespace Oaip.Animations {
         private void FinishAnimation() {
             Log.Trace();
             // The action can be null; then the two halves just play one after the other with no
-            // change in between.
-            if (action != null) {
-                action(this.noreset);
+            // change in between. The second half also runs when the action fails, so the picture
+            // comes back and the next change can start.
+            try {
+                if (action != null) {
+                    action(this.noreset);
+                }
+            } finally {
+                afterChange.callback = new PictureAnimation.AnimationReadyCallback(AnimationFinished);
+                afterChange.StartAnimation();
             }
-            afterChange.callback = new PictureAnimation.AnimationReadyCallback(AnimationFinished);
-            afterChange.StartAnimation();
         }
 
         private void AnimationFinished() {

@@ -71,7 +71,7 @@ namespace Oaip.Config
 			Config config=Config.GetInstance(GetConfigName());
 			config.sections.Add(section);
 			if (config.sections[section].Settings[element]==null)
-				config.sections[section].Settings.Add(element,GetConfig().GetAttributeValue(element).ToString());
+				config.sections[section].Settings.Add(element,GetConfig().GetAttributeValue(section+"_"+element).ToString());
 			config.sections[section].Settings[element].Value=theValue.ToString();
 		}			
 

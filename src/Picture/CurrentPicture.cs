@@ -41,13 +41,15 @@ namespace Oaip.Picture
 		public static void SetOrLoad(Picture newPicture, string pathToLoad, PictureCache pictureCache, bool freeOldPicture, bool resetPictureSettings)
 		{
 			Log.Trace(newPicture,pathToLoad,pictureCache,freeOldPicture,resetPictureSettings);
-			if (freeOldPicture)
-				Picture.Free(picture);
+			Picture oldPicture=picture;
 			// An empty path with no picture given clears the current picture, setting it to null.
 			if (newPicture!=null || pathToLoad=="")
 				picture=newPicture;
 			else
 				picture=new Picture(pathToLoad,pictureCache);
+			// Erst nach dem Laden freigeben: schlägt es fehl, bleibt das alte Bild mit seiner ID gezeigt
+			if (freeOldPicture)
+				Picture.Free(oldPicture);
 			if (picture!=null)
 			{
 				//Bildbeschreibung ausgeben

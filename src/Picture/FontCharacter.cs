@@ -67,9 +67,12 @@ namespace Oaip.Picture {
             bm = new Bitmap(w, h, PixelFormat.Format32bppArgb);
             gr = Graphics.FromImage(bm);
             // Fill the background
-            gr.FillRectangle(new SolidBrush(background), new Rectangle(0, 0, w, h));
+            using (SolidBrush brush = new SolidBrush(background)) gr.FillRectangle(brush, new Rectangle(0, 0, w, h));
             // Draw the text with the SolidBrush
-            gr.DrawString(str, font, new SolidBrush(color), 0, 0);
+            using (SolidBrush brush = new SolidBrush(color)) gr.DrawString(str, font, brush, 0, 0);
+            // Only the bitmap is handed on; the GDI+ objects used to draw it are released here.
+            gr.Dispose();
+            font.Dispose();
             return bm;
         }
 

@@ -114,7 +114,16 @@ namespace Oaip.Picture
 			// PictureID is already allocated by its field initializer, so Load can bind the
 			// texture to it.
 			Log.Trace(path, cache);
-            this.Load(path);
+            try
+            {
+                this.Load(path);
+            }
+            catch
+            {
+                // An unreadable file gives its texture ID back to the pool.
+                OpenGlTextureID.FreeID(PictureID);
+                throw;
+            }
             this.pictureCache = cache;
         }
 
@@ -240,7 +249,7 @@ namespace Oaip.Picture
         public void DisplayPicture()
         {            
 			Log.Trace();
-            Gl.glLightfv(Gl.GL_LIGHT0, Gl.GL_DIFFUSE, new float[] { this.Light, this.Light, this.Light });
+            Gl.glLightfv(Gl.GL_LIGHT0, Gl.GL_DIFFUSE, new float[] { this.Light, this.Light, this.Light, 1 });
             Gl.glPushMatrix();
             
             // Depth testing is off so the quad is drawn regardless of depth, and it is enabled

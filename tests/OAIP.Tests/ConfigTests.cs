@@ -104,5 +104,46 @@ namespace Oaip.Tests
 			}
 			Assert.Contains("No key binding found!", output.ToString());
 		}
+
+		/// <summary> Its message can't be read, so it is the one error that leaves the main loop's catch. </summary>
+		private class EndOfLoop : Exception
+		{
+			public override string Message
+			{
+				get { throw new OperationCanceledException(); }
+			}
+		}
+
+		[Fact]
+		public void An_error_escaping_the_main_loop_is_logged_with_its_braces_and_the_loop_runs_on()
+		{
+			Action run = (Action) Delegate.CreateDelegate(typeof(Action),
+				typeof(OAIP).GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Static));
+			Glut.TimerCallback fail = value => { throw new InvalidOperationException("no picture {x}"); };
+			Glut.TimerCallback end = value => { throw new EndOfLoop(); };
+			Glut.glutTimerFunc(10, fail, 0);
+			Glut.glutTimerFunc(100, end, 0);
+			TextWriter console = Console.Out;
+			StringWriter output = new StringWriter();
+			Console.SetOut(output);
+			try
+			{
+				Assert.Throws<OperationCanceledException>(run);
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+			Assert.Contains("no picture {x}", output.ToString());
+		}
+
+		[Fact]
+		public void A_value_can_be_set_for_a_setting_missing_from_the_file()
+		{
+			Config.Config.GetInstance("oaip").sections["Screen"].Settings.Remove("DefaultHeight");
+			XMLFile.Configuration.SetValue("Screen", "DefaultHeight", 600);
+			Assert.Equal(600, XMLFile.Configuration.Int("Screen", "DefaultHeight"));
+			XMLFile.Configuration.SetValue("Screen", "DefaultHeight", 480);
+		}
 	}
 }

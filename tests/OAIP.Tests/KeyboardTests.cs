@@ -1,7 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Oaip;
 using Oaip.Config;
 using Oaip.Picture;
@@ -138,6 +140,48 @@ namespace Oaip.Tests
 			Viewer.Pump(1000);
 			Assert.Equal(stopped, Viewer.Shown());
 			XMLFile.Configuration.SetValue("Preferences", "SlideShowTime", 1000);
+		}
+
+		[Fact]
+		public void A_change_asked_for_during_a_zoom_is_dropped_and_the_next_one_runs()
+		{
+			Viewer.Cache.RescanDirectory(Viewer.Folder("jpg", Color.Red, Color.Blue, Color.Lime), true);
+			UserControl.EvaluateKey('+');
+			UserControl.EvaluateKey('n');
+			Viewer.Settle();
+			Viewer.Press('n');
+			Assert.Equal("p01.jpg", Viewer.Shown());
+		}
+
+		[Fact]
+		public void An_unreadable_picture_fails_its_change_and_the_next_change_runs()
+		{
+			string folder = Viewer.Folder("png", Color.Red, Color.Lime, Color.Blue);
+			File.WriteAllText(Path.Combine(folder, "p01.png"), "no picture");
+			Viewer.Cache.RescanDirectory(folder, false);
+			Assert.ThrowsAny<ArgumentException>(() => Viewer.Press('n'));
+			Viewer.Settle();
+			Viewer.Press('n');
+			Viewer.Pump(200);
+			Assert.Equal("p02.png", Viewer.Shown());
+			Assert.Equal(Color.FromArgb(0, 0, 255), Viewer.ScreenPixel(320, 240));
+		}
+
+		[Fact]
+		public void A_timed_action_runs_after_its_delay_when_no_other_is_waiting()
+		{
+			Viewer.Settle();
+			Viewer.Pump(300);
+			Stopwatch watch = Stopwatch.StartNew();
+			long ran = -1;
+			Timer.Register(500, value => ran = watch.ElapsedMilliseconds, 0);
+			while (ran < 0 && watch.ElapsedMilliseconds < 2000)
+			{
+				Glut.glutMainLoopEvent();
+				Thread.Sleep(1);
+			}
+			// The Timer counts 10 ms slots from its first GLUT call on.
+			Assert.InRange(ran, 450, 900);
 		}
 
 		[Fact]

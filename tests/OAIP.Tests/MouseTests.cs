@@ -53,5 +53,20 @@ namespace Oaip.Tests
 			// Half the window wide gives one zoom step in.
 			Assert.Equal(-1, CurrentPicture.Get().PositionZoom, 3);
 		}
+
+		[Fact]
+		public void Middle_drag_up_and_left_on_a_zoomed_picture_zooms_out_to_where_it_ends()
+		{
+			CurrentPicture.Get().PositionZoom = -2;
+			MouseFunction.MouseClick(Glut.GLUT_MIDDLE_BUTTON, Glut.GLUT_DOWN, 480, 360);
+			MouseFunction.MouseMove(160, 120);
+			MouseFunction.MouseClick(Glut.GLUT_MIDDLE_BUTTON, Glut.GLUT_UP, 160, 120);
+			Viewer.Settle();
+			// The end point lies a quarter into the window both ways, 25 of the 100 by 75 pixels
+			// shown, and becomes the offsets from the middle at zoom -1.
+			Assert.Equal(-1, CurrentPicture.Get().PositionZoom, 3);
+			Assert.Equal(0.1667, CurrentPicture.Get().PositionHorizontal, 3);
+			Assert.Equal(-0.125, CurrentPicture.Get().PositionVertical, 3);
+		}
 	}
 }

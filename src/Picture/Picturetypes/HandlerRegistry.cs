@@ -54,7 +54,7 @@ namespace Oaip.Picture.Picturetypes
 			Log.Trace(file);
 			FileInfo fileInfo = new FileInfo(file);
 			// For example, "photo.JPG" gives the key "jpg".
-			string extension = fileInfo.Extension.ToLower().Substring(1);
+			string extension = fileInfo.Extension.ToLower().TrimStart('.');
 			return GetHandlerForExtension(extension);
 		}
 		

@@ -80,7 +80,7 @@ namespace Oaip.Control.Functions.Mouse
 					{
 						xOffset = cp.XPixelToOffset(cp.ScreenWidth() / 2, newZoom);
 						yOffset = cp.YPixelToOffset(cp.ScreenHeight() / 2, newZoom);
-						xPixel = (MouseStatus.GetYMiddle() / OAIP.width) * cp.ScreenWidth(); 
+						xPixel = (MouseStatus.GetXMiddle() / OAIP.width) * cp.ScreenWidth(); 
 						yPixel = (MouseStatus.GetYMiddle() / OAIP.height) * cp.ScreenHeight();
 						X = (float)(cp.XPixelToOffset(xPixel, newZoom) - xOffset);
 						Y = (float)(cp.YPixelToOffset(yPixel, newZoom) - yOffset);
