@@ -76,10 +76,10 @@ namespace Oaip
                     switch (init)
                     {
                         case "init_width":
-                            init_width = int.Parse((string)arg);
+                            init_width = int.Parse(arg);
                             break;
                         case "init_height":
-                            init_height = int.Parse((string)arg);
+                            init_height = int.Parse(arg);
                             break;
                         default:
                             break;

@@ -34,8 +34,7 @@ namespace Oaip {
             // timerID counts the milliseconds since the chain started, in steps of 10, and actions
             // waiting for that slot run now.
             if (timerTable.ContainsKey(timerID)) {
-                object o = timerTable[timerID];
-                IList list = o as IList;
+                IList list = timerTable[timerID] as IList;
                 // The loop walks over a copy, so items can be removed, and callbacks can call
                 // Register again while it runs.
                 foreach (Action timer in new ArrayList(list)) {

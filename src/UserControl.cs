@@ -153,10 +153,7 @@ namespace Oaip
 		{
 			Log.Trace(binding);
         
-			string bindingValue; 
-			bindingValue = Configuration.String("Bindings", binding);
-        
-			return KeyToInt(bindingValue);
+			return KeyToInt(Configuration.String("Bindings", binding));
 		}
 
         /// <summary>

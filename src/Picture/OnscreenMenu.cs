@@ -24,7 +24,7 @@ namespace Oaip.Picture
 
 		public static int OnscreenHeight=0;
 
-		public static double OnscreenAspect=( double )1;
+		public static double OnscreenAspect=1;
 
 		/// <summary>
 		/// When true, Display rebuilds the OpenGL display list on the next call instead of

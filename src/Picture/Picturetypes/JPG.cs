@@ -14,8 +14,7 @@ namespace Oaip.Picture.Picturetypes
 			Log.Trace();
 			// Extensions are given lower-case and without the dot, the form GetImages compares
 			// against.
-			string[] extensions=new string[]{"jpg","jpeg"};
-			return extensions;
+			return new string[]{"jpg","jpeg"};
 		}
 	}
 }
