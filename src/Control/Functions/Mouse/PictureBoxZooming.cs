@@ -20,7 +20,7 @@ namespace Oaip.Control.Functions.Mouse
 		/// <summary>
 		/// These are captured in Start. Stop, Display and DrawString measure the drag against them.
 		/// </summary>
-		private int X,Y; // Start positions
+		private int startX,startY; // Start positions
 		#endregion private members
 
 		#region IMouseFunction Members
@@ -28,16 +28,16 @@ namespace Oaip.Control.Functions.Mouse
 		public void Start()
 		{
 			Log.Trace();
-			X = MouseStatus.GetPosition().X;
-			Y = MouseStatus.GetPosition().Y;
+			startX = MouseStatus.GetPosition().X;
+			startY = MouseStatus.GetPosition().Y;
 		}
 
 		public void Stop()
 		{
 			Log.Trace();
 			// check if mouse has moved
-			if (Math.Abs(MouseStatus.GetPosition().X - X) < 10 ||
-				Math.Abs(MouseStatus.GetPosition().Y - Y) < 10)
+			if (Math.Abs(MouseStatus.GetPosition().X - startX) < 10 ||
+				Math.Abs(MouseStatus.GetPosition().Y - startY) < 10)
 			{
 				// only do a redraw of the canvas (to erase selection box)
 				Animations.PictureAnimation.DelayedRedraw();
@@ -51,8 +51,8 @@ namespace Oaip.Control.Functions.Mouse
 				// fact is the larger of the drag width and height, as a fraction of the window,
 				// and is negative when dragged up or left. A 200 by 60 drag in an 800 by 600
 				// window gives max(0.25, 0.1) = 0.25.
-				double fact = Math.Max((float)(MouseStatus.GetPosition().X - this.X) / (float)OAIP.width,
-						(float)(MouseStatus.GetPosition().Y - this.Y) / (float)OAIP.height);
+				double fact = Math.Max((float)(MouseStatus.GetPosition().X - startX) / OAIP.width,
+						(float)(MouseStatus.GetPosition().Y - startY) / OAIP.height);
 				double oldZoom = Picture.CurrentPicture.Get().PositionZoom;
 				double newZoom = 0;
 				double xPixel = cp.XOffsetToPixel(cp.PositionHorizontal, oldZoom);
@@ -93,8 +93,8 @@ namespace Oaip.Control.Functions.Mouse
 					newZoom = oldZoom + diff;
 					// This is the box's upper-left corner in screen pixels, whichever way the drag
 					// went.
-					xOffset = Math.Min(MouseStatus.GetPosition().X, this.X) / (double)OAIP.width * cp.ScreenWidth();
-					yOffset = Math.Min(MouseStatus.GetPosition().Y, this.Y) / (double)OAIP.height * cp.ScreenHeight();
+					xOffset = Math.Min(MouseStatus.GetPosition().X, startX) / (double)OAIP.width * cp.ScreenWidth();
+					yOffset = Math.Min(MouseStatus.GetPosition().Y, startY) / (double)OAIP.height * cp.ScreenHeight();
 					X = (float) cp.XPixelToOffset(xPixel + xOffset, newZoom);
 					Y = (float) cp.YPixelToOffset(yPixel + yOffset, newZoom);
 				}
@@ -148,8 +148,8 @@ namespace Oaip.Control.Functions.Mouse
 
 				// The sign is the reverse of Stop's fact. A positive 0.25 shows 400%, and a
 				// negative -0.5 shows 50%.
-				float f = Math.Max((float)(X - MouseStatus.GetPosition().X) / (float)OAIP.width,
-								(float)(Y - MouseStatus.GetPosition().Y) / (float)OAIP.height);
+				float f = Math.Max((float)(startX - MouseStatus.GetPosition().X) / OAIP.width,
+								(float)(startY - MouseStatus.GetPosition().Y) / OAIP.height);
 				if (f > 0)
 				{
 					f = 1 / f;
@@ -162,10 +162,10 @@ namespace Oaip.Control.Functions.Mouse
 				DrawString(string.Format("{0:F2}%", f * 100));
 
 				// Playing Rectangle
-				Drawing.PrintQuader((X - (float)OAIP.width / 2) / (float)OAIP.width * 2.6666,
-					(-Y + (float)OAIP.height / 2.0) / (float)OAIP.height * 2.0,
-					(MouseStatus.GetPosition().X - (float)OAIP.width / 2.0) / (float)OAIP.width * 2.6666,
-					(-MouseStatus.GetPosition().Y + (float)OAIP.height / 2.0) / (float)OAIP.height * 2.0);
+				Drawing.PrintQuader((startX - (float)OAIP.width / 2) / OAIP.width * 2.6666,
+					(-startY + OAIP.height / 2.0) / OAIP.height * 2.0,
+					(MouseStatus.GetPosition().X - OAIP.width / 2.0) / OAIP.width * 2.6666,
+					(-MouseStatus.GetPosition().Y + OAIP.height / 2.0) / OAIP.height * 2.0);
 
 				if (Config.XMLFile.Configuration.Bool("Screen", "UseTransparentMenus"))
 				{
@@ -200,8 +200,8 @@ namespace Oaip.Control.Functions.Mouse
 
 			// The label is right-aligned to the box's lower-right corner, using the same pixel
 			// mapping as the rectangle.
-			float X = (float)((Math.Max(MouseStatus.GetPosition().X, this.X) - (float)OAIP.width / 2.0) / (float)OAIP.width * 2.6666) - w;
-			float Y = (float)((-Math.Max(MouseStatus.GetPosition().Y, this.Y) + (float)OAIP.height / 2.0) / (float)OAIP.height * 2.0) - h;
+			float X = (float)((Math.Max(MouseStatus.GetPosition().X, startX) - OAIP.width / 2.0) / OAIP.width * 2.6666) - w;
+			float Y = (float)((-Math.Max(MouseStatus.GetPosition().Y, startY) + OAIP.height / 2.0) / OAIP.height * 2.0) - h;
 
 			float x = X;
 			// offset stays 0, so every glyph is drawn on a single line.
