@@ -35,18 +35,18 @@ namespace Oaip.Picture
 		public static int FontSize=20;
 
 		/// <summary>
-		/// Index into menuLines1 of the marked line; -1 means nothing is marked, and PrintDirectory
+		/// Index into menuLines of the marked line; -1 means nothing is marked, and PrintDirectory
 		/// resets it to 0.
 		/// </summary>
 		public static int HighLightLine=-1;
 
 		/// <summary>
-		/// menuLines1 and menuLines2 are parallel lists: every AddLine adds to both, so index i in
+		/// menuLines and menuPictureCounts are parallel lists: every AddLine adds to both, so index i in
 		/// one always matches index i in the other.
 		/// </summary>
-		private static ArrayList menuLines1=new ArrayList(new string[]{"no image loaded"});
+		private static ArrayList menuLines=new ArrayList(new string[]{"no image loaded"});
 
-		private static ArrayList menuLines2=new ArrayList(new string[]{""});
+		private static ArrayList menuPictureCounts=new ArrayList(new string[]{""});
 
 		/// <summary>
 		/// Top-left corner of the menu in model coordinates; lines grow downward from MenuTopY.
@@ -85,7 +85,7 @@ namespace Oaip.Picture
 		{
 			Log.Trace();
 			// Stops at the last entry, so with an empty menu (Count 0) it never moves past -1.
-			if (HighLightLine<menuLines1.Count-1)
+			if (HighLightLine<menuLines.Count-1)
 				HighLightLine++;
 			Redraw=true;
 			OAIP.Redraw(false);
@@ -130,13 +130,13 @@ namespace Oaip.Picture
 				return path.FullName;
 			// At the root ".." stays on the same directory, because a root has no parent to move
 			// to.
-			if ((string) menuLines1[HighLightLine]=="..")
+			if ((string) menuLines[HighLightLine]=="..")
 				if (path.Root.FullName!=path.FullName)
 					return path.Parent.FullName;
 				else
 					return path.FullName;
 			else
-				return path.GetDirectories((string) menuLines1[HighLightLine])[0].FullName;
+				return path.GetDirectories((string) menuLines[HighLightLine])[0].FullName;
 		}
 
 		/// <summary>
@@ -157,13 +157,13 @@ namespace Oaip.Picture
 			// Line 0 is the header holding the current path, so Enter on it keeps the directory.
 			if (HighLightLine==0)
 				return ;
-			if ((string) menuLines1[HighLightLine]=="..")
+			if ((string) menuLines[HighLightLine]=="..")
 			{
 				if (path.Root.FullName!=path.FullName)
 					path=path.Parent;
 			}
 			else
-				path=path.GetDirectories((string) menuLines1[HighLightLine])[0];
+				path=path.GetDirectories((string) menuLines[HighLightLine])[0];
 		}
 
 		/// <summary>
@@ -248,7 +248,7 @@ namespace Oaip.Picture
 			Log.Trace();
 			IList lines=new ArrayList();
 
-			for (int i=0;i<menuLines1.Count;i++)
+			for (int i=0;i<menuLines.Count;i++)
 			{
 				//Zeile wird zusammengesetzt
 				IList characters=new ArrayList();
@@ -256,10 +256,10 @@ namespace Oaip.Picture
 				
 				// Example: marked line "photos" with "12" in the second column becomes ">photos
 				// (12pictures)"; a count of "" or "0" adds nothing.
-				string completeLine=(i==HighLightLine?">":"  ")+menuLines1[i]+"  ";
+				string completeLine=(i==HighLightLine?">":"  ")+menuLines[i]+"  ";
 				
-				string line2=(string) menuLines2[i];
-				completeLine+=(line2!=""&&line2!="0"?" ("+line2+"pictures)":"");
+				string pictureCount=(string) menuPictureCounts[i];
+				completeLine+=(pictureCount!=""&&pictureCount!="0"?" ("+pictureCount+"pictures)":"");
 
 				Color color=Color.Black;
 				Color backColor=Color.LightGray;
@@ -362,8 +362,8 @@ namespace Oaip.Picture
 		public static void Clear()
 		{
 			Log.Trace();
-			menuLines1.Clear();
-			menuLines2.Clear();
+			menuLines.Clear();
+			menuPictureCounts.Clear();
 			HighLightLine=-1;
 			Redraw=true;
 		}
@@ -371,25 +371,25 @@ namespace Oaip.Picture
 		/// <summary>
 		/// Fügt eine Zeile hinzu
 		/// </summary>
-		/// <param name="arg1">zeile</param>
-		public static void AddLine(string arg1)
+		/// <param name="line">zeile</param>
+		public static void AddLine(string line)
 		{
-			Log.Trace(arg1);
-			menuLines1.Add(arg1);
-			menuLines2.Add("");
+			Log.Trace(line);
+			menuLines.Add(line);
+			menuPictureCounts.Add("");
 			Redraw=true;
 		}
 
 		/// <summary>
 		/// Fügt eine Zeile hinzu, die aus zwei abfragbaren Teilen besteht
 		/// </summary>
-		/// <param name="arg1">zeile</param>
-		/// <param name="arg2">zweiter Teil der Zeile</param>
-		public static void AddLine(string arg1,string arg2)
+		/// <param name="line">zeile</param>
+		/// <param name="pictureCount">Anzahl der Bilder, zweiter Teil der Zeile</param>
+		public static void AddLine(string line,string pictureCount)
 		{
-			Log.Trace(arg1,arg2);
-			menuLines1.Add(arg1);
-			menuLines2.Add(arg2);
+			Log.Trace(line,pictureCount);
+			menuLines.Add(line);
+			menuPictureCounts.Add(pictureCount);
 			Redraw=true;
 		}
 
