@@ -46,33 +46,33 @@ namespace Oaip.Config
 			Config.GetInstance(GetConfigName()).Save();
 		}
 
-		public int Int(string section,string str)
+		public int Int(string section,string element)
 		{
-			Log.Trace(section,str);
+			Log.Trace(section,element);
 			// Throws a FormatException if the stored text is not an integer.
-			return int.Parse(GetObject(section,str));
+			return int.Parse(GetObject(section,element));
 		}
 
-		public bool Bool(string section,string str)
+		public bool Bool(string section,string element)
 		{
-			Log.Trace(section,str);
-			return bool.Parse(GetObject(section,str));
+			Log.Trace(section,element);
+			return bool.Parse(GetObject(section,element));
 		}
 
-		public string String(string section,string str)
+		public string String(string section,string element)
 		{
-			Log.Trace(section,str);
-			return GetObject(section,str);
+			Log.Trace(section,element);
+			return GetObject(section,element);
 		}
 
-		public void SetValue(string section,string element,object theValue)
+		public void SetValue(string section,string element,object value)
 		{
-			Log.Trace(section,element,theValue);
+			Log.Trace(section,element,value);
 			Config config=Config.GetInstance(GetConfigName());
 			config.sections.Add(section);
 			if (config.sections[section].Settings[element]==null)
 				config.sections[section].Settings.Add(element,GetConfig().GetAttributeValue(section+"_"+element).ToString());
-			config.sections[section].Settings[element].Value=theValue.ToString();
+			config.sections[section].Settings[element].Value=value.ToString();
 		}			
 
 		/// <summary>
@@ -97,20 +97,20 @@ namespace Oaip.Config
 			return null;
 		}
 
-		private string GetObject(string section,string str)
+		private string GetObject(string section,string element)
 		{
-			Log.Trace(section,str);
+			Log.Trace(section,element);
 			Config config=Config.GetInstance(GetConfigName());
 			config.sections.Add(section);
-			if (config.sections[section].Settings[str]==null)
+			if (config.sections[section].Settings[element]==null)
 			{
 				// A missing setting takes its default from the field named section_key of the
 				// shared instance.
-				config.sections[section].Settings.Add(str,GetConfig().GetAttributeValue(section+"_"+str).ToString());
+				config.sections[section].Settings.Add(element,GetConfig().GetAttributeValue(section+"_"+element).ToString());
 				//Wichtig: neuer Wert muss in die Datei geschrieben werden
 				config.Load();
 			}
-			return config.sections[section].Settings[str].Value;
+			return config.sections[section].Settings[element].Value;
 		}
 
 		/// <summary>
@@ -127,8 +127,8 @@ namespace Oaip.Config
 				// Every public field name must contain '_', split into section and key; a name
 				// without one throws IndexOutOfRangeException.
 				string section=fieldInfo.Name.Split('_')[0];
-				string str=fieldInfo.Name.Split('_')[1];
-				GetObject(section,str);
+				string element=fieldInfo.Name.Split('_')[1];
+				GetObject(section,element);
 			}
 		}
 	}
