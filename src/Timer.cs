@@ -70,28 +70,28 @@ namespace Oaip {
         public static void Register(int time, Glut.TimerCallback action, int value) {
             Log.Trace(time, action);
             registerActions++;
-            int module = 0;
+            int slot = 0;
             if (timerRegistered) {
                 // When a chain is already running, the action goes into the next 10 ms slot at or
                 // after now plus time. For example, with timerID 40 and time 33, 83 rounds down to
                 // slot 80.
-                module = timerID + time + timerResolution;
-                module -= module % timerResolution;
+                slot = timerID + time + timerResolution;
+                slot -= slot % timerResolution;
             } else {
                 // The first GLUT callback fires after 10 ms and is keyed to slot 10, like every
                 // later one, so the action in slot 10 + time runs after about time ms.
                 timerID = timerResolution;
-                module = timerID + time;
-                module -= module % timerResolution;
+                slot = timerID + time;
+                slot -= slot % timerResolution;
                 Glut.glutTimerFunc(timerResolution, new Glut.TimerCallback(TimerCalled), timerID);
                 timerRegistered = true;
             }
             IList list = null;
-            if (!timerTable.ContainsKey(module)) {
+            if (!timerTable.ContainsKey(slot)) {
                 list = new ArrayList();
-                timerTable[module] = list;
+                timerTable[slot] = list;
             } else {
-                list = timerTable[module] as IList;
+                list = timerTable[slot] as IList;
             }
             list.Add(new Action(action, value));
         }

@@ -173,17 +173,17 @@ namespace Oaip
             // EvaluateKey, so one entry is enough.
             foreach (int key in function.GetKeyboardMapping())
             {
-                RegisterContexMenu(key, function.MenuName());
+                RegisterContextMenu(key, function.MenuName());
                 break;
             }
         }
 
         /// <summary>
-        /// Register a contex menu for the given function
+        /// Register a context menu for the given function
         /// </summary>
         /// <param name="menu">The menu text</param>
         /// <param name="key">The key for the menu entry</param>
-        private static void RegisterContexMenu(int key, string menu)
+        private static void RegisterContextMenu(int key, string menu)
         {
 			Log.Trace(key, menu);
             // An empty menu name means the function is reachable by key only.

@@ -70,7 +70,7 @@ namespace Oaip.Picture
             // True when the angle is about an odd multiple of 90 degrees. 90 gives 0.5 and is
             // true. 180 gives 1 and is false. 45 gives 0.25 and is false. Math.Abs makes negative
             // angles behave the same way.
-            get { double helper = this.PositionRotatePlane / 180; return Math.Abs(helper - ((int)helper)) > 0.25; }
+            get { double halfTurns = this.PositionRotatePlane / 180; return Math.Abs(halfTurns - ((int)halfTurns)) > 0.25; }
         }
 
         /// <summary>
